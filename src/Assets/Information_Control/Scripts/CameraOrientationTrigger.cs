@@ -1,0 +1,32 @@
+using System;
+[System.Serializable]
+public class CameraOrientationTrigger : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Camera mCamera;
+	public float mOrientateX;
+	public float mTargetZ;
+	
+	public virtual void Start()
+	{
+		
+	}
+	
+	public virtual void Update()
+	{
+		
+	}
+	
+	public virtual void OnTriggerEnter()
+	{
+		if((bool)this.mCamera && (bool)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript)))
+		{
+			((ReIntegrationCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript))).mIsSpinning = true;
+			((ReIntegrationCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript))).mOrientateX = this.mOrientateX;
+			((ReIntegrationCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript))).mTargetDist = this.mTargetZ;
+		}
+	}
+	
+    public virtual void Main()
+	{
+	}
+}

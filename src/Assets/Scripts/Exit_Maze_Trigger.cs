@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Exit_Maze_Trigger : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+    {
+	
+	}
+
+    void OnTriggerEnter(Collider _object)
+    {
+        if (_object.gameObject.name == "Character")
+        {
+            Debug.Log("Hit and Exit Mazeeeeeeeee");
+        }
+    }
+
+    void OnTriggerExit()
+    {
+
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class Factory_Box : MonoBehaviour
+{
+	float mTimePassed;
+	bool mNoCollision;
+	public Factory_Box()
+	{
+	}
+	public virtual void Start()
+	{
+	}
+	public virtual void Update()
+	{
+	}
+	public virtual void OnCollisionEnter(Collision _collision)
+	{
+		if (_collision.gameObject.tag == "BoxIn")
+		{
+			Physics.IgnoreCollision(_collision.collider, collider);
+		}
+	}
+}

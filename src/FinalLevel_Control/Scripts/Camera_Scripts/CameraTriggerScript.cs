@@ -1,0 +1,35 @@
+using System;
+[System.Serializable]
+public class CameraTriggerScript : UnityEngine.MonoBehaviour
+{
+	
+	public UnityEngine.Camera mCamera;
+	public UnityEngine.Vector3 mTargetPosition;
+	public float mOrientateY;
+	
+	
+	public virtual void Start()
+	{
+		
+	}
+	
+	public virtual void Update()
+	{
+		
+	}
+	
+	public virtual void OnTriggerEnter()
+	{
+		if((bool)this.mCamera && (bool)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript)))
+		{
+			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mTargetPosition = this.mTargetPosition;
+			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mIsMoving = true;
+			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mIsSpinning = true;
+			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mOrientateY = this.mOrientateY;
+		}
+	}
+	
+    public virtual void Main()
+	{
+	}
+}
