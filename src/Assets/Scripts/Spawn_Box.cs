@@ -41,7 +41,7 @@ public class Spawn_Box : MonoBehaviour
         }
     }
 
-    IEnumerator SpawnBox() 
+    public IEnumerator SpawnBox() 
     {
         for (int x = 1; x<BoxesToSpawn; x++) 
         {
@@ -55,7 +55,7 @@ public class Spawn_Box : MonoBehaviour
         }
     }
 
-    void ReduceBox()
+    public void ReduceBox()
     {
         TotalBoxes--;
 
