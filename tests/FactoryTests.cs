@@ -5,9 +5,9 @@ using Xunit;
 
 public class FactoryTests : Scene
 {
-	static GameObject Thing(string name, string tag = "Untagged")
+	static GameObject Tagged(string name, string tag = "Untagged")
 	{
-		var go = Make<Collider>(name).gameObject;
+		var go = Thing(name, typeof(Collider));
 		go.tag = tag;
 		return go;
 	}
@@ -28,23 +28,23 @@ public class FactoryTests : Scene
 		Run(2, 0.6f);
 		Assert.Equal(9, machine.FuelTime);
 		Assert.Equal(-0.1f, machine.FuelIndicator.transform.position.y, 4);
-		var good = Thing("Can", "FuelGood");
+		var good = Tagged("Can", "FuelGood");
 		machine.gameObject.SendMessage("OnTriggerEnter", good.collider);
 		Assert.Equal(10, machine.FuelTime);
 		Assert.Equal(0.2f, machine.FuelIndicator.transform.position.y, 4);
-		machine.gameObject.SendMessage("OnTriggerEnter", Thing("Can", "FuelBad").collider);
+		machine.gameObject.SendMessage("OnTriggerEnter", Tagged("Can", "FuelBad").collider);
 		Assert.Equal(6, machine.FuelTime);
 		Run(6, 0.6f);
 		Assert.False(good);
 		Assert.Equal(7, machine.MachineCrusher.transform.position.y, 3);
 		Assert.Equal(3, machine.FuelTime);
-		machine.gameObject.SendMessage("OnTriggerEnter", Thing("Can", "FuelBad").collider);
+		machine.gameObject.SendMessage("OnTriggerEnter", Tagged("Can", "FuelBad").collider);
 		Assert.False(machine.PlaneBlock.active);
 		float offset = machine.ConveyorBelt.renderer.material.mainTextureOffset.x;
 		Run(4, 0.6f);
 		Assert.Equal(9, machine.MachineCrusher.transform.position.y, 3);
 		Assert.Equal(offset, machine.ConveyorBelt.renderer.material.mainTextureOffset.x);
-		machine.gameObject.SendMessage("OnTriggerEnter", Thing("Player", "Player").collider);
+		machine.gameObject.SendMessage("OnTriggerEnter", Tagged("Player", "Player").collider);
 		Run(1, 0.6f);
 		Assert.Null(Application.requestedLevel);
 		Run(1, 0.6f);
@@ -67,7 +67,7 @@ public class FactoryTests : Scene
 		Run(2, 0.6f);
 		Assert.False(lights[2].enabled);
 		Run(1, 0.6f);
-		machine.gameObject.SendMessage("OnCollisionEnter", new Collision(Thing("Can", "FuelGood")));
+		machine.gameObject.SendMessage("OnCollisionEnter", new Collision(Tagged("Can", "FuelGood")));
 		Run(1, 0.6f);
 		Assert.True(lights[1].enabled);
 		Run(1, 0.6f);
@@ -110,7 +110,7 @@ public class FactoryTests : Scene
 		spawner.transform.parent = gate.transform;
 		spawner.SpawnLocation = new GameObject("Spawn Point").transform;
 		spawner.SpawnLocation.position = new Vector3(1, 2, 3);
-		spawner.BoxPrefab = Thing("Box", "FactoryBox");
+		spawner.BoxPrefab = Tagged("Box", "FactoryBox");
 		spawner.BoxPrefab.active = false;
 		spawner.TimeInterval = 0.2f; spawner.MaxBoxes = 4;
 		var lamp = Make<Gate_Light>("Gate Light", typeof(Light));
@@ -137,7 +137,7 @@ public class FactoryTests : Scene
 	public void FactoryBoxIgnoresOnlyTheBoxInCollider()
 	{
 		var box = Make<Factory_Box>("Box", typeof(Collider));
-		GameObject chute = Thing("Chute", "BoxIn"), floor = Thing("Floor");
+		GameObject chute = Tagged("Chute", "BoxIn"), floor = Tagged("Floor");
 		box.gameObject.SendMessage("OnCollisionEnter", new Collision(chute));
 		box.gameObject.SendMessage("OnCollisionEnter", new Collision(floor));
 		Assert.True(Physics.GetIgnoreCollision(box.collider, chute.collider));
@@ -149,7 +149,7 @@ public class FactoryTests : Scene
 	{
 		var spawner = Make<RandomX_Spawn_Box>("Fuel Spawner");
 		spawner.RangeMinX = -3; spawner.RangeMaxX = 3; spawner.PositionY = 8; spawner.TimeToSpawn = 0.1f; spawner.RandomNumber = 3;
-		spawner.FuelGoodPrefab = Thing("FuelGood"); spawner.FuelBadPrefab = Thing("FuelBad");
+		spawner.FuelGoodPrefab = Tagged("FuelGood"); spawner.FuelBadPrefab = Tagged("FuelBad");
 		spawner.FuelGoodPrefab.active = spawner.FuelBadPrefab.active = false;
 		Run(40);
 		var cans = Live("Fuel");
@@ -162,7 +162,7 @@ public class FactoryTests : Scene
 	[Fact]
 	public void DestroyTriggerRemovesWhatEnters()
 	{
-		var can = Thing("Can");
+		var can = Tagged("Can");
 		Make<Destroy_Trigger>("Floor Trigger").gameObject.SendMessage("OnTriggerEnter", can.collider);
 		Run(1);
 		Assert.False(can);

@@ -8,11 +8,16 @@ public class Scene
 {
 	public Scene() { Host.Reset(); }
 
-	public static T Make<T>(string name, params Type[] others) where T : Component
+	public static GameObject Thing(string name, params Type[] components)
 	{
 		var go = new GameObject(name);
-		foreach (Type t in others) go.AddComponent(t);
-		return (T)go.AddComponent(typeof(T));
+		foreach (Type t in components) go.AddComponent(t);
+		return go;
+	}
+
+	public static T Make<T>(string name, params Type[] others) where T : Component
+	{
+		return (T)Thing(name, others).AddComponent(typeof(T));
 	}
 
 	public static T Get<T>(Component c) where T : Component { return (T)c.GetComponent(typeof(T)); }
