@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum LightType { Spot, Directional, Point }
+	public enum LightType { Spot, Point }
 
 	public enum LightRenderMode { Auto, ForcePixel }
 
