@@ -95,6 +95,7 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			Physics.ignored.Clear();
 			GUI.drawn.Clear();
+			GUI.color = default(Color);
 		}
 
 		static List<MonoBehaviour> Scripts()
