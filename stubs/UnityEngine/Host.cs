@@ -72,8 +72,8 @@ namespace UnityEngine
 				{
 					if (!Live(s)) continue;
 					if (phase != null) Invoke(s, phase);
-					else foreach (IEnumerator routine in s.coroutines.ToArray())
-						if (time >= s.resumeAt[routine]) s.Step(routine);
+					else foreach (IEnumerator routine in new List<IEnumerator>(s.coroutines.Keys))
+						if (time >= s.coroutines[routine]) s.Step(routine);
 				}
 			foreach (GameObject go in scene.ToArray())
 				if (go.activeInHierarchy && go.rigidbody != null) go.transform.position += go.rigidbody.velocity * deltaTime;

@@ -162,27 +162,21 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
-		internal List<IEnumerator> coroutines = new List<IEnumerator>();
-		internal Dictionary<IEnumerator, double> resumeAt = new Dictionary<IEnumerator, double>();
+		internal Dictionary<IEnumerator, double> coroutines = new Dictionary<IEnumerator, double>();
 
 		internal void Restart()
 		{
 			started = false;
-			coroutines = new List<IEnumerator>();
-			resumeAt = new Dictionary<IEnumerator, double>();
+			coroutines = new Dictionary<IEnumerator, double>();
 		}
 
-		public void StartCoroutine_Auto(IEnumerator routine)
-		{
-			coroutines.Add(routine);
-			Step(routine);
-		}
+		public void StartCoroutine_Auto(IEnumerator routine) { Step(routine); }
 
 		internal void Step(IEnumerator routine)
 		{
 			if (!routine.MoveNext()) { coroutines.Remove(routine); return; }
 			var wait = routine.Current as WaitForSeconds;
-			resumeAt[routine] = Host.time + (wait == null ? 0 : wait.seconds);
+			coroutines[routine] = Host.time + (wait == null ? 0 : wait.seconds);
 		}
 	}
 
