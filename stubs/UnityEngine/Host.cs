@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -66,12 +65,12 @@ namespace UnityEngine
 			time += deltaTime;
 			List<MonoBehaviour> scripts = Scripts();
 			foreach (MonoBehaviour s in scripts)
-				if (!s.started && Live(s)) { s.started = true; Invoke(s, "Start"); }
+				if (!s.started && Live(s)) { s.started = true; GameObject.Call(s, "Start", null); }
 			foreach (string phase in new[] { "FixedUpdate", "Update", null, "LateUpdate", "OnGUI" })
 				foreach (MonoBehaviour s in scripts)
 				{
 					if (!Live(s)) continue;
-					if (phase != null) Invoke(s, phase);
+					if (phase != null) GameObject.Call(s, phase, null);
 					else foreach (IEnumerator routine in new List<IEnumerator>(s.coroutines.Keys))
 						if (time >= s.coroutines[routine]) s.Step(routine);
 				}
@@ -108,12 +107,6 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour s) { return s.enabled && !s.destroyed && !s.gameObject.destroyed && s.gameObject.activeInHierarchy; }
 
-		static void Invoke(MonoBehaviour s, string method)
-		{
-			MethodInfo m = s.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			if (m != null) m.Invoke(s, null);
-		}
-
 		static void Remove(GameObject go)
 		{
 			if (go.destroyed) return;
@@ -124,7 +117,7 @@ namespace UnityEngine
 			foreach (Component c in go.components)
 			{
 				c.destroyed = true;
-				if (c is MonoBehaviour) Invoke((MonoBehaviour)c, "OnDestroy");
+				GameObject.Call(c, "OnDestroy", null);
 			}
 		}
 	}
