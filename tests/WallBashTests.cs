@@ -251,10 +251,14 @@ public class WallBashTests : Scene
 	public void ArrowKeysPushAndTurnTheBody()
 	{
 		var body = Make<Rotation_Movement_Force>("Character", typeof(Rigidbody));
-		Input.SetButton("up", true);
 		Input.SetButton("right", true);
+		Run(10);
+		Input.SetButton("right", false);
+		Vector3 facing = body.transform.rotation * Vector3.forward;
+		Assert.True(facing.x > 0.2f);
+		Input.SetButton("up", true);
 		Run(1);
-		Assert.Equal(7, body.rigidbody.velocity.z, 3);
-		Assert.Equal(0.05f, body.rigidbody.angularVelocity.y, 4);
+		Assert.Equal(7 * facing.x, body.rigidbody.velocity.x, 3);
+		Assert.Equal(7 * facing.z, body.rigidbody.velocity.z, 3);
 	}
 }

@@ -75,7 +75,12 @@ namespace UnityEngine
 						if (time >= s.coroutines[routine]) s.Step(routine);
 				}
 			foreach (GameObject go in scene.ToArray())
-				if (go.activeInHierarchy && go.rigidbody != null) go.transform.position += go.rigidbody.velocity * deltaTime;
+				if (go.activeInHierarchy && go.rigidbody != null)
+				{
+					go.transform.position += go.rigidbody.velocity * deltaTime;
+					Vector3 spin = go.rigidbody.angularVelocity;
+					go.transform.rotation = Quaternion.AngleAxis((float)(spin.magnitude * deltaTime * 180 / Math.PI), spin) * go.transform.rotation;
+				}
 			foreach (GameObject go in pending.ToArray()) Remove(go);
 			pending.Clear();
 			Input.ClearEdges();

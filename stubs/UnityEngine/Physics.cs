@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): plain physics with no collision detection and no gravity.
-// Bodies move by their velocity each frame; the host raises collision and trigger messages itself.
+// Bodies move by their velocity and turn by their angular velocity each frame; the host raises collision and trigger messages itself.
 using System.Collections.Generic;
 
 namespace UnityEngine
