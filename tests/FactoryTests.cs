@@ -47,6 +47,7 @@ public class FactoryTests : Scene
 		machine.gameObject.SendMessage("OnTriggerEnter", Tagged("Player", "Player").collider);
 		Run(1, 0.6f);
 		Assert.Null(Application.requestedLevel);
+		Assert.Equal(0.6f, GUI.color.a, 4);
 		Run(1, 0.6f);
 		Assert.Equal("Level2", Application.requestedLevel);
 		Assert.Equal(1, GUI.color.a);
