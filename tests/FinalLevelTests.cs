@@ -52,6 +52,9 @@ public class FinalLevelTests : Scene
 		Run(6);
 		Assert.Equal(Vector3.zero, camera.transform.position);
 		Assert.Equal(0, camera.mCounter);
+		camera.mOrientateY = 270;
+		Run(11);
+		Assert.Equal(270, camera.mCounter);
 	}
 
 	[Fact]

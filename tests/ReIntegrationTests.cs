@@ -23,6 +23,9 @@ public class ReIntegrationTests : Scene
 		Assert.Equal(30, follow.mCounter);
 		Assert.Equal(Quaternion.Euler(30, 0, 0).x, follow.transform.rotation.x, 4);
 		Assert.Equal(new Vector3(0, 3, 2), follow.transform.position);
+		follow.mOrientateX = 300;
+		Run(11);
+		Assert.Equal(300, follow.mCounter);
 	}
 
 	[Fact]

@@ -55,6 +55,10 @@ public class ReIntegrationCameraScript : MonoBehaviour
 			}
 			else
 			{
+				if (this.mOrientateX - this.mCounter >= 180f)
+				{
+					this.mCounter += 360f;
+				}
 				num = -num;
 				this.test = this.mCounter - this.mOrientateX;
 				if (this.test > 0f)
@@ -93,7 +97,7 @@ public class ReIntegrationCameraScript : MonoBehaviour
 			}
 			else
 			{
-				if (this.test < num)
+				if (this.test < -num)
 				{
 					this.mDistance -= num;
 				}

@@ -74,6 +74,7 @@ public class FinalLevelCameraScript : UnityEngine.MonoBehaviour
 			}
 			else
 			{
+				if(this.mOrientateY - this.mCounter >= 180)	this.mCounter += 360;
 				t = - t;
 				this.test = this.mCounter - this.mOrientateY;
 				if(this.test > 0)	this.test *= - 1;
