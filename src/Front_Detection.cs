@@ -21,8 +21,11 @@ public class Front_Detection : MonoBehaviour {
 		}
 	}
 
-	public virtual void OnTriggerExit ()
+	public virtual void OnTriggerExit ( Collider _object  )
 	{
-		(transform.parent as Transform).BroadcastMessage("AllowForward");
+		if (_object.name != "Character")
+		{
+			(transform.parent as Transform).BroadcastMessage("AllowForward");
+		}
 	}
 }

@@ -167,7 +167,10 @@ public class JointMovementScript : MonoBehaviour {
 	
 	public virtual void BreakJoint ()
 	{
-		mJoint.breakForce = 0;
+		if (mJoint)
+		{
+			mJoint.breakForce = 0;
+		}
 	}
 	
 	public virtual void SetTarget ()

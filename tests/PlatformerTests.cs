@@ -51,7 +51,7 @@ public class PlatformerTests : Scene
 		front.gameObject.SendMessage("OnTriggerEnter", crate);
 		Run(1);
 		Assert.Equal(1, mover.transform.position.x, 3);
-		front.gameObject.SendMessage("OnTriggerExit");
+		front.gameObject.SendMessage("OnTriggerExit", crate);
 		Input.SetButton("Jump", true);
 		Run(1);
 		Assert.Equal(0.4f, mover.transform.position.y, 3);

@@ -20,7 +20,7 @@ public class Conveyor_Belt_Z : MonoBehaviour
 			Vector2 offset = renderer.material.mainTextureOffset;
 			offset.x = renderer.material.mainTextureOffset.x - Time.deltaTime * this.mAnimationSpeed2;
 			renderer.material.mainTextureOffset = offset;
-			if (renderer.material.mainTextureOffset.x >= 1f)
+			if (Mathf.Abs(renderer.material.mainTextureOffset.x) >= 1f)
 			{
 				Vector2 resetOffset = renderer.material.mainTextureOffset;
 				resetOffset.x = 0f;

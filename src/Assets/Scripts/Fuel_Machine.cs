@@ -46,7 +46,7 @@ public class Fuel_Machine : MonoBehaviour
 			}
 			else
 			{
-				if (this.TransitionLevel.Length >= 0)
+				if (this.TransitionLevel.Length > 0)
 				{
 					Application.LoadLevel(this.TransitionLevel);
 				}

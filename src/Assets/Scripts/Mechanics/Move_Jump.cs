@@ -167,6 +167,7 @@ public class Move_Jump : MonoBehaviour {
         audio.clip = mStep2;
         audio.Play((ulong)mAudioDelay);
       }
+      mAudioSwitch = !mAudioSwitch;
     }
   }
 }

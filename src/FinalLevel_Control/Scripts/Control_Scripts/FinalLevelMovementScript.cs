@@ -91,6 +91,7 @@ public class FinalLevelMovementScript : UnityEngine.MonoBehaviour
 				this.audio.clip = this.mStep2;
 				this.audio.Play(( System.UInt64 )this.mAudioDelay);
 			}
+			this.mAudioSwitch = !this.mAudioSwitch;
 		}
 	}
 	

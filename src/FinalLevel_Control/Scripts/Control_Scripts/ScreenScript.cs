@@ -26,7 +26,7 @@ public class ScreenScript : UnityEngine.MonoBehaviour
 				var dist = this.mTargetY - this.transform.position.y;
 				var moveDist = this.mSpeed * UnityEngine.Time.deltaTime;
 				if(dist > 0 && moveDist < dist)		this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y + moveDist, this.transform.position.z);
-				else if(dist < 0 && moveDist > dist)	this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y - moveDist, this.transform.position.z);
+				else if(dist < 0 && moveDist < -dist)	this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.transform.position.y - moveDist, this.transform.position.z);
 				else			this.transform.position = new UnityEngine.Vector3(this.transform.position.x, this.mTargetY, this.transform.position.z);
 			}
 		}
