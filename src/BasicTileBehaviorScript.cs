@@ -25,7 +25,7 @@ public class BasicTileBehaviorScript : MonoBehaviour {
 		mLight.light.color = Color.red;
 		mLight.transform.position = transform.position;
 		Vector3 lightPos = mLight.transform.position;
-		lightPos.y = (float)(mLight.transform.position.y + 3);
+		lightPos.y = mLight.transform.position.y + 3;
 		mLight.transform.position = lightPos;
 		mLight.transform.Rotate(new Vector3(90, 0, 0));
 		mLight.light.type = LightType.Spot;
@@ -88,7 +88,7 @@ public class BasicTileBehaviorScript : MonoBehaviour {
 			if (mStartPos.z - mTier1Dist > transform.position.z)
 			{
 				Vector3 pos = transform.position;
-				pos.z = (float)(mStartPos.z - mTier1Dist);
+				pos.z = mStartPos.z - mTier1Dist;
 				transform.position = pos;
 				mMovementTier = 1;
 				mLight.light.range = 5;
@@ -110,7 +110,7 @@ public class BasicTileBehaviorScript : MonoBehaviour {
 						transform.position = mStartPos;
 						mMovementTier = 0;
 						Vector3 resetPos = transform.position;
-						resetPos.y = (float)(mStartY);
+						resetPos.y = mStartY;
 						transform.position = resetPos;
 					}
 				}
@@ -121,10 +121,10 @@ public class BasicTileBehaviorScript : MonoBehaviour {
 	public virtual void MoveZ ()
 	{
 		Vector3 pos = transform.position;
-		pos.z = (float)(transform.position.z - mVelocity * Time.deltaTime);
+		pos.z = transform.position.z - mVelocity * Time.deltaTime;
 		transform.position = pos;
 		Vector3 lightPos = mLight.transform.position;
-		lightPos.z = (float)(transform.position.z);
+		lightPos.z = transform.position.z;
 		mLight.transform.position = lightPos;
 	}
 }

@@ -17,7 +17,7 @@ public class Front_Detection : MonoBehaviour {
 	{
 		if (_object.name != "Character")
 		{
-			(transform.parent as Transform).BroadcastMessage("StopForward");
+			transform.parent.BroadcastMessage("StopForward");
 		}
 	}
 
@@ -25,7 +25,7 @@ public class Front_Detection : MonoBehaviour {
 	{
 		if (_object.name != "Character")
 		{
-			(transform.parent as Transform).BroadcastMessage("AllowForward");
+			transform.parent.BroadcastMessage("AllowForward");
 		}
 	}
 }

@@ -46,7 +46,7 @@ public class JointMovementScript : MonoBehaviour {
 			{
 				if (!mIsFollow)
 				{
-					if (mIndex < (mNPCTargets as System.Array).Length)
+					if (mIndex < mNPCTargets.Length)
 					{
 						mIsMoving = true;
 						mTargetPosition = mNPCTargets[mIndex];

@@ -24,13 +24,13 @@ public class LaserProjectileScript : MonoBehaviour
 	public virtual void Update ()
 	{
 		Vector3 pos = transform.position;
-		pos.y = (float)(transform.position.y - mSpeed * Time.deltaTime);
+		pos.y = transform.position.y - mSpeed * Time.deltaTime;
 		transform.position = pos;
 		if (!mHit)
 		{
 			if (transform.position.y <= mMinHeight)
 			{
-				audio.PlayOneShot(mAudioBeep[mBeepIndex++ % (mAudioBeep as System.Array).Length]);
+				audio.PlayOneShot(mAudioBeep[mBeepIndex++ % mAudioBeep.Length]);
 				mFlying = false;
 				mHit = true;
 				mTile.BroadcastMessage("ToggleTile",  0);

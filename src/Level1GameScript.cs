@@ -33,9 +33,9 @@ public class Level1GameScript : MonoBehaviour
 	public virtual void InitTile ()
 	{
 		Flush();
-		for (int i = 0; i < (mObjects as System.Array).Length / 2; ++i)
+		for (int i = 0; i < mObjects.Length / 2; ++i)
 		{
-			System.Int32 random = Random.Range(0, (mObjects as System.Array).Length);
+			System.Int32 random = Random.Range(0, mObjects.Length);
 			mObjects[random].BroadcastMessage("SetToTarget", 0);
 		}
 		mTargetCount = mCounter;
@@ -43,7 +43,7 @@ public class Level1GameScript : MonoBehaviour
 	
 	public virtual void CheckEnd ()
 	{
-		for (System.Int32 i = 0; i < (mObjects as System.Array).Length; i++)
+		for (System.Int32 i = 0; i < mObjects.Length; i++)
 		{
 			if (mObjects[i].GetComponent(typeof(BasicTileBehaviorScript)) != null && mObjects[i].GetComponent(typeof(TileScript)) != null && (mObjects[i].GetComponent(typeof(BasicTileBehaviorScript)) as BasicTileBehaviorScript).mIsTarget && (mObjects[i].GetComponent(typeof(TileScript)) as TileScript).mIsToggled)
 			{
@@ -66,7 +66,7 @@ public class Level1GameScript : MonoBehaviour
 	public virtual void Flush ()
 	{
 		mCounter = 0;
-		for (int i = 0; i < (mObjects as System.Array).Length; ++i)
+		for (int i = 0; i < mObjects.Length; ++i)
 		{
 			mObjects[i].BroadcastMessage("Flush", gameObject);
 		}
@@ -78,7 +78,7 @@ public class Level1GameScript : MonoBehaviour
 		{
 			rigidbody.useGravity = true;
 		}
-		for (int i = 0; i < (mObjects as System.Array).Length; i++)
+		for (int i = 0; i < mObjects.Length; i++)
 		{
 			if (mObjects[i].rigidbody != null)
 			{

@@ -17,7 +17,7 @@ public class ShadowScript : MonoBehaviour
 	{
 		transform.position = mParent.transform.position;
 		Vector3 pos = transform.position;
-		pos.y = (float)(0.1F);
+		pos.y = 0.1F;
 		transform.position = pos;
 	}
 }

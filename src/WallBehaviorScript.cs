@@ -14,15 +14,15 @@ public class WallBehaviorScript : MonoBehaviour {
 		collider.enabled = false;
 		System.Int32 random = Random.Range(40, 50);
 		Vector3 posX = transform.position;
-		posX.x = (float)(random);
+		posX.x = random;
 		transform.position = posX;
 		random = Random.Range(40, 50);
 		Vector3 posY = transform.position;
-		posY.y = (float)(random);
+		posY.y = random;
 		transform.position = posY;
 		random = Random.Range(40, 50);
 		Vector3 posZ = transform.position;
-		posZ.z = (float)(random);
+		posZ.z = random;
 		transform.position = posZ;
 		if (mPosition.x >= 0)
 		{

@@ -41,7 +41,7 @@ public class Wall_Bash_AI : MonoBehaviour
 	{
 		if (this.mAIMove && this.mActivate && !this.mStopAI)
 		{
-			float num = this.moveSpeed * (float)this.mDir * Time.deltaTime;
+			float num = this.moveSpeed * this.mDir * Time.deltaTime;
 			this.transform.Translate(0f, 0f, num);
 			Vector3 position = this.transform.position;
 			position.y = 0.9f;
