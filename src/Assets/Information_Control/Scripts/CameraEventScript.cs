@@ -20,7 +20,7 @@ public class CameraEventScript : UnityEngine.MonoBehaviour
 	{
 		if(mIsShaking)
 		{
-			((ReIntegrationCameraScript)(UnityEngine.Component)this.GetComponent(typeof(ReIntegrationCameraScript))).mActive = false;
+			((ReIntegrationCameraScript)this.GetComponent(typeof(ReIntegrationCameraScript))).mActive = false;
 			
 			
 			this.mShakeZ = !this.mShakeZ;
@@ -29,7 +29,7 @@ public class CameraEventScript : UnityEngine.MonoBehaviour
 			if(this.mDuration <= 0)
 			{
 				this.mIsShaking = false;
-				((ReIntegrationCameraScript)(UnityEngine.Component)this.GetComponent(typeof(ReIntegrationCameraScript))).mActive = true;
+				((ReIntegrationCameraScript)this.GetComponent(typeof(ReIntegrationCameraScript))).mActive = true;
 				((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mActive = true;
 			}
 		}

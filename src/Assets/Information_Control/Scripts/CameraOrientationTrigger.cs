@@ -18,11 +18,11 @@ public class CameraOrientationTrigger : UnityEngine.MonoBehaviour
 	
 	public virtual void OnTriggerEnter()
 	{
-		if((bool)this.mCamera && (bool)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript)))
+		if(this.mCamera && this.mCamera.GetComponent(typeof(ReIntegrationCameraScript)))
 		{
-			((ReIntegrationCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript))).mIsSpinning = true;
-			((ReIntegrationCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript))).mOrientateX = this.mOrientateX;
-			((ReIntegrationCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(ReIntegrationCameraScript))).mTargetDist = this.mTargetZ;
+			((ReIntegrationCameraScript)this.mCamera.GetComponent(typeof(ReIntegrationCameraScript))).mIsSpinning = true;
+			((ReIntegrationCameraScript)this.mCamera.GetComponent(typeof(ReIntegrationCameraScript))).mOrientateX = this.mOrientateX;
+			((ReIntegrationCameraScript)this.mCamera.GetComponent(typeof(ReIntegrationCameraScript))).mTargetDist = this.mTargetZ;
 		}
 	}
 	

@@ -25,7 +25,7 @@ public class PitTriggerScript : UnityEngine.MonoBehaviour
 		if(!this.mTriggered)
 		{
 			this.mCamera.BroadcastMessage("StartEvent", this.mShakeDuration);
-			if((bool)((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))))	((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mActive = false;
+			if(this.mPlayer.GetComponent(typeof(FinalLevelMovementScript)))	((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mActive = false;
 			this.mTriggered = true;
 		}
 	}

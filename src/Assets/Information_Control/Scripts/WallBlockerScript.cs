@@ -19,7 +19,7 @@ public class WallBlockerScript : UnityEngine.MonoBehaviour
 	{
 		if(!this.mTriggered)
 		{
-			if((bool)this.mPlayer)
+			if(this.mPlayer)
 			{
 				if(!(this.mPlayer.transform.position.z > this.mDetectZ))
 				{
@@ -49,7 +49,7 @@ public class WallBlockerScript : UnityEngine.MonoBehaviour
 	
 	public virtual void  OnCollisionEnter( UnityEngine.Collision collision) 
 	{
-		if(collision.gameObject.tag == "Player" && (bool)this.mPlayer && (bool)((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))) && !((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mIsJumpEnabled)
+		if(collision.gameObject.tag == "Player" && this.mPlayer && this.mPlayer.GetComponent(typeof(FinalLevelMovementScript)) && !((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mIsJumpEnabled)
 		{
 			UnityEngine.Object.Instantiate(this.WallGibPrefab, new UnityEngine.Vector3(this.transform.position.x + UnityEngine.Random.Range(- 1, 0), this.transform.position.y + UnityEngine.Random.Range(1, 3), this.transform.position.z + UnityEngine.Random.Range(- 1, 3)), UnityEngine.Quaternion.identity);
 			UnityEngine.Object.Destroy(this.gameObject);

@@ -30,7 +30,7 @@ public class ReAttachedEventScript : UnityEngine.MonoBehaviour
 	
 	public virtual void OnCollisionEnter( UnityEngine.Collision collision) 
 	{
-		if(!this.mOpenGate && (bool)this.gameObject.GetComponent(typeof(UnityEngine.FixedJoint)))
+		if(!this.mOpenGate && this.gameObject.GetComponent(typeof(UnityEngine.FixedJoint)))
 		{
 			((UnityEngine.Joint)this.gameObject.GetComponent(typeof(UnityEngine.FixedJoint))).connectedBody = this.mRigidBody;
 			

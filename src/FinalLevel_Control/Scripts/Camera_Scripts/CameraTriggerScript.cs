@@ -20,12 +20,12 @@ public class CameraTriggerScript : UnityEngine.MonoBehaviour
 	
 	public virtual void OnTriggerEnter()
 	{
-		if((bool)this.mCamera && (bool)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript)))
+		if(this.mCamera && this.mCamera.GetComponent(typeof(FinalLevelCameraScript)))
 		{
-			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mTargetPosition = this.mTargetPosition;
-			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mIsMoving = true;
-			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mIsSpinning = true;
-			((FinalLevelCameraScript)(UnityEngine.Component)((UnityEngine.Camera)this.mCamera).GetComponent(typeof(FinalLevelCameraScript))).mOrientateY = this.mOrientateY;
+			((FinalLevelCameraScript)this.mCamera.GetComponent(typeof(FinalLevelCameraScript))).mTargetPosition = this.mTargetPosition;
+			((FinalLevelCameraScript)this.mCamera.GetComponent(typeof(FinalLevelCameraScript))).mIsMoving = true;
+			((FinalLevelCameraScript)this.mCamera.GetComponent(typeof(FinalLevelCameraScript))).mIsSpinning = true;
+			((FinalLevelCameraScript)this.mCamera.GetComponent(typeof(FinalLevelCameraScript))).mOrientateY = this.mOrientateY;
 		}
 	}
 	

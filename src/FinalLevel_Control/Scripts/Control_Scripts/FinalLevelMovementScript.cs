@@ -49,11 +49,11 @@ public class FinalLevelMovementScript : UnityEngine.MonoBehaviour
 			
 			if(UnityEngine.Input.GetAxis("Horizontal") == 0 && UnityEngine.Input.GetAxis("Vertical") == 0)
 			{
-				if((bool)this.mLegs)	this.mLegs.animation.Stop();
+				if(this.mLegs)	this.mLegs.animation.Stop();
 			}
 			else
 			{
-				if((bool)this.mLegs)	this.mLegs.animation.Play();
+				if(this.mLegs)	this.mLegs.animation.Play();
 				this.PlayFootStep();
 			}
 		}

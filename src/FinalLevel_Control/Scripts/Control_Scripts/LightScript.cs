@@ -12,7 +12,7 @@ public class LightScript : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if((bool)this.mTrigger && (bool)((Event1TriggerScript)this.mTrigger.GetComponent(typeof(Event1TriggerScript))) && ((Event1TriggerScript)this.mTrigger.GetComponent(typeof(Event1TriggerScript))).mTriggered)
+		if(this.mTrigger && this.mTrigger.GetComponent(typeof(Event1TriggerScript)) && ((Event1TriggerScript)this.mTrigger.GetComponent(typeof(Event1TriggerScript))).mTriggered)
 		{
 			this.light.enabled = true;
 		}

@@ -17,13 +17,13 @@ public class DoorBehaviorScript : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if((bool)this.mTrigger && (bool)((Event1TriggerScript)this.mTrigger.GetComponent(typeof(Event1TriggerScript))) && ((Event1TriggerScript)this.mTrigger.GetComponent(typeof(Event1TriggerScript))).mTriggered && !this.mStartMove)
+		if(this.mTrigger && this.mTrigger.GetComponent(typeof(Event1TriggerScript)) && ((Event1TriggerScript)this.mTrigger.GetComponent(typeof(Event1TriggerScript))).mTriggered && !this.mStartMove)
 		{
 			this.mStartPos = this.transform.position;
 			this.mStartMove = true;
 		}
 		
-		if((bool)this.mCloseTrigger && (bool)((DoorTriggerScript)this.mCloseTrigger.GetComponent(typeof(DoorTriggerScript))) && ((DoorTriggerScript)this.mCloseTrigger.GetComponent(typeof(DoorTriggerScript))).mTriggered && !this.mShut)
+		if(this.mCloseTrigger && this.mCloseTrigger.GetComponent(typeof(DoorTriggerScript)) && ((DoorTriggerScript)this.mCloseTrigger.GetComponent(typeof(DoorTriggerScript))).mTriggered && !this.mShut)
 		{
 			this.mShut = true;
 			this.transform.position = this.mStartPos;

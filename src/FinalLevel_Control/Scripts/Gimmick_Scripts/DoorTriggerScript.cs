@@ -20,7 +20,7 @@ public class DoorTriggerScript : UnityEngine.MonoBehaviour
 	public virtual void OnTriggerEnter()
 	{
 		this.mTriggered = true;
-		if((bool)((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))))
+		if(this.mPlayer.GetComponent(typeof(FinalLevelMovementScript)))
 		{
 			((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mActive = false;
 			((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mAutoMove = true;

@@ -20,7 +20,7 @@ public class Event1TriggerScript : UnityEngine.MonoBehaviour
 	public virtual void OnTriggerEnter()
 	{
 		this.mTriggered = true;
-		if((bool)this.mPlayer && (bool)((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))))
+		if(this.mPlayer && this.mPlayer.GetComponent(typeof(FinalLevelMovementScript)))
 		{
 			((FinalLevelMovementScript)this.mPlayer.GetComponent(typeof(FinalLevelMovementScript))).mActive = true;
 		}
