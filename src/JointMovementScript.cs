@@ -58,23 +58,20 @@ public class JointMovementScript : MonoBehaviour {
 					Vector3 diff = transform.position - mFollow.transform.position;
 					if (mFollowDist.x != 0 && Mathf.Abs(diff.x) < (mFollowDist.x + mFollowEpsilon))
 					{
-						float temp = mFollow.transform.position.x + mFollowDist.x;
 						Vector3 pos = transform.position;
-						pos.x = (float)(temp);
+						pos.x = mFollow.transform.position.x + mFollowDist.x;
 						transform.position = pos;
 					}
 					if (mFollowDist.y != 0 && Mathf.Abs(diff.y) < (mFollowDist.y + mFollowEpsilon))
 					{
-						float temp = mFollow.transform.position.y + mFollowDist.y;
 						Vector3 pos = transform.position;
-						pos.y = (float)(temp);
+						pos.y = mFollow.transform.position.y + mFollowDist.y;
 						transform.position = pos;
 					}
 					if (mFollowDist.z != 0 && Mathf.Abs(diff.z) < (mFollowDist.z + mFollowEpsilon))
 					{
-						float temp = mFollow.transform.position.z + mFollowDist.z;
 						Vector3 pos = transform.position;
-						pos.z = (float)(temp);
+						pos.z = mFollow.transform.position.z + mFollowDist.z;
 						transform.position = pos;
 					}
 				}
@@ -88,8 +85,7 @@ public class JointMovementScript : MonoBehaviour {
 	
 	public virtual void PlayerFunc ()
 	{
-		float temp;
-		temp = 0;
+		float temp = 0;
 		if (transform.position.x < mFurnaceX)
 		{
 			if (Input.GetButton("Jump"))
