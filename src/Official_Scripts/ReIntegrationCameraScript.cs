@@ -39,13 +39,13 @@ public class ReIntegrationCameraScript : MonoBehaviour
 	{
 		if (this.mCounter != this.mOrientateX)
 		{
-			float num = this.mCameraRotSpd * Time.deltaTime;
+			float step = this.mCameraRotSpd * Time.deltaTime;
 			this.test = this.mOrientateX - this.mCounter;
 			if (this.mOrientateX - this.mCounter < 180f && this.test > 0f)
 			{
-				if (this.test > num)
+				if (this.test > step)
 				{
-					this.mCounter += num;
+					this.mCounter += step;
 				}
 				else
 				{
@@ -59,15 +59,15 @@ public class ReIntegrationCameraScript : MonoBehaviour
 				{
 					this.mCounter += 360f;
 				}
-				num = -num;
+				step = -step;
 				this.test = this.mCounter - this.mOrientateX;
 				if (this.test > 0f)
 				{
 					this.test = -this.test;
 				}
-				if (this.test < num)
+				if (this.test < step)
 				{
-					this.mCounter += num;
+					this.mCounter += step;
 				}
 				else
 				{
@@ -75,20 +75,20 @@ public class ReIntegrationCameraScript : MonoBehaviour
 					this.mIsSpinning = false;
 				}
 			}
-			base.transform.rotation = Quaternion.Euler(this.mCounter, 0f, 0f);
+			this.transform.rotation = Quaternion.Euler(this.mCounter, 0f, 0f);
 		}
 	}
 	public virtual void ChangeTargetDist()
 	{
 		if (this.mTargetDist != this.mDistance)
 		{
-			float num = this.mSpeed * Time.deltaTime;
+			float step = this.mSpeed * Time.deltaTime;
 			this.test = this.mTargetDist - this.mDistance;
 			if (this.test > 0f)
 			{
-				if (this.test > num)
+				if (this.test > step)
 				{
-					this.mDistance += num;
+					this.mDistance += step;
 				}
 				else
 				{
@@ -97,9 +97,9 @@ public class ReIntegrationCameraScript : MonoBehaviour
 			}
 			else
 			{
-				if (this.test < -num)
+				if (this.test < -step)
 				{
-					this.mDistance -= num;
+					this.mDistance -= step;
 				}
 				else
 				{

@@ -41,8 +41,8 @@ public class Wall_Bash_AI : MonoBehaviour
 	{
 		if (this.mAIMove && this.mActivate && !this.mStopAI)
 		{
-			float num = this.moveSpeed * this.mDir * Time.deltaTime;
-			this.transform.Translate(0f, 0f, num);
+			float moveAmount = this.moveSpeed * this.mDir * Time.deltaTime;
+			this.transform.Translate(0f, 0f, moveAmount);
 			Vector3 position = this.transform.position;
 			position.y = 0.9f;
 			this.transform.position = position;

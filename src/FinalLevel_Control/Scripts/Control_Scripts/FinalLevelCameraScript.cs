@@ -58,13 +58,13 @@ public class FinalLevelCameraScript : UnityEngine.MonoBehaviour
 	{
 		if(!(this.mCounter == this.mOrientateY))
 		{
-			var t = this.mCameraRotSpd * UnityEngine.Time.deltaTime;
+			var step = this.mCameraRotSpd * UnityEngine.Time.deltaTime;
 			this.test = this.mOrientateY - this.mCounter;
 			if(this.mOrientateY - this.mCounter < 180 && this.test > 0)
 			{
-				if(this.test > t)
+				if(this.test > step)
 				{
-					this.mCounter += t;
+					this.mCounter += step;
 				}
 				else
 				{
@@ -75,12 +75,12 @@ public class FinalLevelCameraScript : UnityEngine.MonoBehaviour
 			else
 			{
 				if(this.mOrientateY - this.mCounter >= 180)	this.mCounter += 360;
-				t = - t;
+				step = - step;
 				this.test = this.mCounter - this.mOrientateY;
 				if(this.test > 0)	this.test *= - 1;
-				if(this.test < t)
+				if(this.test < step)
 				{
-					this.mCounter += t;
+					this.mCounter += step;
 				}
 				else
 				{
