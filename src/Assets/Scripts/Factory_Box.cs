@@ -5,9 +5,6 @@ public class Factory_Box : MonoBehaviour
 {
 	float mTimePassed;
 	bool mNoCollision;
-	public Factory_Box()
-	{
-	}
 	public virtual void Start()
 	{
 	}

@@ -3,9 +3,6 @@ using UnityEngine;
 [Serializable]
 public class Fuel_Indicator : MonoBehaviour
 {
-	public Fuel_Indicator()
-	{
-	}
 	public virtual void Start()
 	{
 	}

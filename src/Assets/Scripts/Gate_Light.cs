@@ -3,9 +3,6 @@ using UnityEngine;
 [Serializable]
 public class Gate_Light : MonoBehaviour
 {
-	public Gate_Light()
-	{
-	}
 	public virtual void Start()
 	{
 	}

@@ -4,9 +4,6 @@ using UnityEngine;
 public class Spawn_Tunnel : MonoBehaviour
 {
 	public GameObject Tunnel;
-	public Spawn_Tunnel()
-	{
-	}
 	public virtual void Start()
 	{
 	}
